@@ -496,7 +496,8 @@ namespace Lunar
         {
             // If no file was ever chosen, FileName is empty and the stored directory and name come
             // out empty too.
-            settings.JplEphDir = Path.GetDirectoryName(_ephFileDialog.FileName);
+            settings.JplEphDir = _ephFileDialog.FileName == String.Empty ? String.Empty :
+                Path.GetDirectoryName(_ephFileDialog.FileName);
             settings.JplEphName = Path.GetFileName(_ephFileDialog.FileName);
         }
 

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using LorleNor.SofaJpl;
+using HirosePS.SofaJpl;
 
 
 

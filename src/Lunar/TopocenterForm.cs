@@ -463,6 +463,9 @@ namespace Lunar
                     feetButton.Checked = true;
                 else
                     metersButton.Checked = true;
+
+                // The restored entries become the saved state, so Cancel and Save keep them.
+                saveControlState();
             }
         }
 
