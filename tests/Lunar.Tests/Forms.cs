@@ -2,6 +2,9 @@ using System;
 using System.Linq;
 using System.Reflection;
 
+// Windows Forms under Mono is not thread-safe: the test classes run one after another.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Lunar.Tests
 {
     /// <summary>Reaches a form's private controls and handlers, as its buttons would.</summary>
