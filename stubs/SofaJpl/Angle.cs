@@ -59,19 +59,19 @@ namespace HirosePS.SofaJpl
         /// <summary>Earth rotation angle (IAU 2000) of a UT1 date.</summary>
         public static double Era00(JulianDate ut1)
         {
-            throw new NotImplementedException();
+            return Erfa.eraEra00(ut1.DatePart, ut1.TimePart);
         }
 
         /// <summary>Greenwich apparent sidereal time (IAU 2000B) of a UT1 date.</summary>
         public static double Gast00b(JulianDate ut1)
         {
-            throw new NotImplementedException();
+            return Erfa.eraGst00b(ut1.DatePart, ut1.TimePart);
         }
 
         /// <summary>Greenwich apparent sidereal time (IAU 1982/94) of a UT1 date.</summary>
         public static double Gast94(JulianDate ut1)
         {
-            throw new NotImplementedException();
+            return Erfa.eraGst94(ut1.DatePart, ut1.TimePart);
         }
     }
 }
