@@ -204,10 +204,10 @@ namespace Lunar
             }
             if (!this.greatCircleCheck.Checked)
             {
-                // When great circle is unchecked, the rate is divided by cos(dec). At dec 60° this
-                // doubles it, so 10 becomes 20. This needs phi, so declination must be parsed
-                // first. Near ±90° the cosine nears zero, and the result grows without bound.
-                thetaPMRad /= Math.Cos(phi * Math.PI / 180.0);
+                // When great circle is unchecked, the rate is one of right ascension and is
+                // multiplied by cos(dec) to put it on the great circle. At dec 60° this halves
+                // it, so 20 becomes 10. This needs phi, so declination must be parsed first.
+                thetaPMRad *= Math.Cos(phi * Math.PI / 180.0);
 
             }
 

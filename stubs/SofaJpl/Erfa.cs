@@ -32,5 +32,11 @@ namespace HirosePS.SofaJpl
         [DllImport(Lib)] public static extern void eraRy(double theta, double[] r);
         [DllImport(Lib)] public static extern void eraRz(double psi, double[] r);
         [DllImport(Lib)] public static extern int eraGd2gc(int n, double elong, double phi, double height, double[] xyz);
+        [DllImport(Lib)] public static extern void eraLd(double bm, double[] p, double[] q, double[] e, double em, double dlim, double[] p1);
+        [DllImport(Lib)] public static extern void eraAb(double[] pnat, double[] v, double s, double bm1, double[] ppr);
+        [DllImport(Lib)] public static extern int eraStarpv(double ra, double dec, double pmr, double pmd, double px, double rv, double[] pv);
+        [DllImport(Lib)] public static extern int eraPmsafe(double ra1, double dec1, double pmr1, double pmd1, double px1, double rv1,
+            double ep1a, double ep1b, double ep2a, double ep2b,
+            out double ra2, out double dec2, out double pmr2, out double pmd2, out double px2, out double rv2);
     }
 }
