@@ -32,6 +32,7 @@ namespace HirosePS.SofaJpl
         [DllImport(Lib)] public static extern void eraRy(double theta, double[] r);
         [DllImport(Lib)] public static extern void eraRz(double psi, double[] r);
         [DllImport(Lib)] public static extern int eraGd2gc(int n, double elong, double phi, double height, double[] xyz);
+        [DllImport(Lib)] public static extern double eraDtdb(double date1, double date2, double ut, double elong, double u, double v);
         [DllImport(Lib)] public static extern void eraLd(double bm, double[] p, double[] q, double[] e, double em, double dlim, double[] p1);
         [DllImport(Lib)] public static extern void eraAb(double[] pnat, double[] v, double s, double bm1, double[] ppr);
         [DllImport(Lib)] public static extern int eraStarpv(double ra, double dec, double pmr, double pmd, double px, double rv, double[] pv);
