@@ -434,7 +434,7 @@ Lunar
 					dewPointTemp, dewPointTemp*1.8+32);
 
 			sb.AppendFormat("{0:f4} water vapor partial pressure fraction\n", 
-					atmosphere.WaterVaporPartialPressure / atmosphere.StationPressure * 0.01);
+					atmosphere.WaterVaporPartialPressure / atmosphere.StationPressure);
 
 			sb.AppendFormat("{0:f7} index of refraction at {1:f0} nm\n", 
 				atmosphere.IndexOfRefraction(), atmosphere.Wavelength);

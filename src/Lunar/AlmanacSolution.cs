@@ -129,8 +129,9 @@ namespace Lunar
                     // can be updated.
                     solveForPosition(moonElRes, targetElRes);
                    
-                    // Recalculate predicted values for new observer.
+                    // Recalculate predicted values and the distance residual for new observer.
                     _predicted = new LunarPrediction(_predicted, _time, _observer);
+                    getResiduals(out moonElRes, out targetElRes, out lunarDistRes);
                 }
                 // Now fix time so the lunar distance will be zero for time and
                 // position.

@@ -295,7 +295,7 @@ namespace Lunar
 
             // Crude but convenient criterion.
             _geocentricLD = _moonGeoAppCrs.SeparationAngle(_targetGeoAppCrs);
-            // The geocentric rate uses a zero PVVector, which lunarRate measures from the EMB.
+            // The geocentric rate uses a zero PVVector, which lunarRate measures from the Earth.
             // Without the Moon proper, rate fields stay 0.
             if (_moonIsMoon)
                 lunarRate(time.TDB, target, new PVVector(), accuracy, out _geocentricLDRate, out _geocentricLDRatePercent);
@@ -818,7 +818,7 @@ namespace Lunar
         /// <param name="percent">Closure rate as percent of the combined angular rates.</param>
         private void lunarRate(JulianDate tdb, Body target, PVVector obsPV, double accuracy, out double radiansPerDay, out double percent)
         {
-            obsPV = obsPV + new JplBody(JplEphemeris.Body.Emb, _jplEphemeris, accuracy).Barycentric(tdb);
+            obsPV = obsPV + new JplBody(JplEphemeris.Body.Earth, _jplEphemeris, accuracy).Barycentric(tdb);
             PVVector moon = new JplBody(JplEphemeris.Body.Moon, _jplEphemeris, accuracy).Barycentric(tdb) - obsPV;
             PVVector star = target.Barycentric(tdb) - obsPV;
             // Dividing position and velocity by the distance gives a unit position. Its cross

@@ -46,6 +46,19 @@ namespace Lunar.Tests
         }
 
         [Fact]
+        public void DistanceRateIsTheChangeOfTheDistance()
+        {
+            Body sun = new JplBody(JplEphemeris.Body.Sun, TestData.Ephemeris, 1e-10);
+            LunarPrediction before = predict(Ut1(20 - 0.5 / 60, Observer), sun, 0);
+            LunarPrediction now = predict(Ut1(20, Observer), sun, 0);
+            LunarPrediction after = predict(Ut1(20 + 0.5 / 60, Observer), sun, 0);
+            double perMinute = Angle.RadiansToDegrees(after.TopoUnrefLD - before.TopoUnrefLD) * 3600;
+            Assert.InRange(Angle.RadiansToDegrees(now.TopoUnrefLDRate / 1440) * 3600 - perMinute, -0.02, 0.02);
+            perMinute = Angle.RadiansToDegrees(after.GeoLD - before.GeoLD) * 3600;
+            Assert.InRange(Angle.RadiansToDegrees(now.GeoLDRate / 1440) * 3600 - perMinute, -0.02, 0.02);
+        }
+
+        [Fact]
         public void LowerLimbIsRaisedMoreNearTheHorizon()
         {
             Body sun = new JplBody(JplEphemeris.Body.Sun, TestData.Ephemeris, 1e-10);
