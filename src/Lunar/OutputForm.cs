@@ -21,6 +21,8 @@ namespace Lunar
             Controls.Add(outputBox);
             ClientSize = new Size(560, 640);
             Text = "Lunar Output";
+            // A focused text box selects all of its text; start unselected at the top.
+            Shown += delegate { outputBox.Select(0, 0); };
         }
 
         public void ShowString(string text)
