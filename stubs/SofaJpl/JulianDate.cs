@@ -63,11 +63,6 @@ namespace HirosePS.SofaJpl
         {
             return new JulianDate(date._datePart, date._timePart - duration.Days);
         }
-
-        public override string ToString()
-        {
-            return ToDouble().ToString("f6", System.Globalization.CultureInfo.InvariantCulture);
-        }
     }
 
     /// <summary>A span of time in days.</summary>

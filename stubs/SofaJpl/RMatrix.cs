@@ -10,8 +10,6 @@ namespace HirosePS.SofaJpl
 
         internal RMatrix(double[] m) { _m = m; }
 
-        internal double[] Elements { get { return _m; } }
-
         /// <summary>Row 1, 2 or 3.</summary>
         public Vector Row(int row)
         {

@@ -39,8 +39,6 @@ namespace HirosePS.SofaJpl
             return Math.Max(0, (int)Math.Ceiling(Math.Log10(stepsPerUnit) - 1e-9));
         }
 
-        public override string ToString() { return ToString("a", null); }
-
         public string ToString(string format, IFormatProvider formatProvider)
         {
             if (string.IsNullOrEmpty(format)) format = "a";

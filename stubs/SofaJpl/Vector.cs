@@ -76,9 +76,7 @@ namespace HirosePS.SofaJpl
 
         public static Vector operator +(Vector a, Vector b) { return new Vector(a._x + b._x, a._y + b._y, a._z + b._z); }
         public static Vector operator -(Vector a, Vector b) { return new Vector(a._x - b._x, a._y - b._y, a._z - b._z); }
-        public static Vector operator -(Vector a) { return new Vector(-a._x, -a._y, -a._z); }
         public static Vector operator *(Vector a, double s) { return new Vector(a._x * s, a._y * s, a._z * s); }
-        public static Vector operator *(double s, Vector a) { return a * s; }
         public static Vector operator /(Vector a, double s) { return new Vector(a._x / s, a._y / s, a._z / s); }
     }
 
