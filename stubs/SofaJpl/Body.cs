@@ -9,7 +9,7 @@ namespace HirosePS.SofaJpl
     public abstract class Body
     {
         private const double _c = 299792.458 * 86400.0;      // km/day
-        private const double _au = 149597870.7;              // km
+        protected const double _au = 149597870.7;              // km
 
         private readonly string _name;
         private double _radius;
@@ -153,7 +153,6 @@ namespace HirosePS.SofaJpl
     public class Star : Body
     {
         private const double _masToRad = Math.PI / (180.0 * 3600000.0);
-        private const double _au = 149597870.7;
 
         private readonly JulianDate _epoch;
         private readonly double _ra, _dec, _pmRA, _pmDec, _parallax, _radialVelocity;
