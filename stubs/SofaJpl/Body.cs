@@ -128,9 +128,9 @@ namespace HirosePS.SofaJpl
     public class JplBody : SolarSystemBody
     {
         private static readonly string[] _names =
-            { "Mercury", "Venus", "Earth", "Mars", "Jupiter", "Saturn", "Uranus", "Neptune", "Pluto", "Moon", "Sun", "Earth-Moon barycenter" };
+            { "Mercury", "Venus", "Earth", "Mars", "Jupiter", "Saturn", "Uranus", "Neptune", "Pluto", "Moon", "Sun" };
         private static readonly double[] _radii =
-            { 2439.7, 6051.8, 6378.1366, 3396.19, 71492, 60268, 25559, 24764, 1188.3, 1737.4, 696000, 0 };
+            { 2439.7, 6051.8, 6378.1366, 3396.19, 71492, 60268, 25559, 24764, 1188.3, 1737.4, 696000 };
 
         private readonly JplEphemeris.Body _body;
 

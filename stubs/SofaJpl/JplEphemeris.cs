@@ -18,7 +18,7 @@ namespace HirosePS.SofaJpl
 
     public class JplEphemeris : Ephemeris
     {
-        public enum Body { Mercury, Venus, Earth, Mars, Jupiter, Saturn, Uranus, Neptune, Pluto, Moon, Sun, Emb }
+        public enum Body { Mercury, Venus, Earth, Mars, Jupiter, Saturn, Uranus, Neptune, Pluto, Moon, Sun }
 
         private const int MaxConstants = 400;
         private const int Record1Length = 3 * 84 + MaxConstants * 6 + 3 * 8 + 4 + 8 + 8 + 36 * 4 + 4 + 3 * 4;
@@ -200,8 +200,6 @@ namespace HirosePS.SofaJpl
         {
             switch (body)
             {
-                case Body.Emb:
-                    return series(2, tdb);
                 case Body.Earth:
                 case Body.Moon:
                     PVVector emb = series(2, tdb);

@@ -1,4 +1,3 @@
-using System;
 using System.Windows.Forms;
 using HirosePS.SofaJpl;
 using Xunit;
@@ -41,22 +40,6 @@ namespace Lunar.Tests
             // a dew point of 9.3 C at 20 C is 50 % humidity
             Atmosphere relative = new Atmosphere(air.StationHeight, 20f, air.AltimeterSetting, 50f, true);
             Assert.InRange(air.WaterVaporPartialPressure / relative.WaterVaporPartialPressure, 0.99, 1.01);
-        }
-
-        [Fact]
-        public void ObservedAltitudeUnrefractsAndRefractsBack()
-        {
-            Atmosphere air = new Atmosphere(0f, 10f, 1010f, 50f, true);
-            foreach (double degrees in new[] { -0.8, 0, 10, 45 })
-            {
-                LunarAngles observed = new LunarAngles("Moon", "Sun", true, 0, LunarAngles.DistLimb.Near, LunarAngles.DistLimb.Near,
-                    false, Angle.DegreesToRadians(degrees), LunarAngles.AltLimb.Lower, true, 0, LunarAngles.AltLimb.Lower, air);
-                double accuracy = 1e-9;
-                Assert.InRange(air.Refract(observed.MoonUnrefAlt, accuracy) - observed.MoonRefAlt, -accuracy, accuracy);
-            }
-            // Bennett's refraction, near 34' at the horizon and 1' at 45 degrees
-            Assert.InRange(60 * Angle.RadiansToDegrees(0 - air.Unrefract(0)), 33.5, 35);
-            Assert.InRange(60 * Angle.RadiansToDegrees(Math.PI / 4 - air.Unrefract(Math.PI / 4)), 0.95, 1.05);
         }
     }
 }

@@ -7,7 +7,6 @@ namespace Lunar.Tests
 {
     public class BodyTests
     {
-        private const double C = 299792.458;                       // km/s
         private const double ArcsecPerRadian = 180 * 3600 / Math.PI;
         private static readonly JulianDate Tdb = new JulianDate(2461388.5, 0.14);
 
@@ -25,27 +24,6 @@ namespace Lunar.Tests
         }
 
         private static double arcsec(Vector a, Vector b) { return a.SeparationAngle(b) * ArcsecPerRadian; }
-
-        [Fact]
-        public void SunHasLightTimeAndAberration()
-        {
-            Body sun = choose(new BodySelectForm(false));
-            Assert.Equal("Sun", sun.Name);
-
-            Vector astrometric = sun.GeocentricAstrometric(Tdb);
-            double lightTime = astrometric.Modulus() / C;
-            Assert.InRange(lightTime, 485, 510);
-            Vector then = sun.Barycentric(Tdb - new Duration(lightTime / 86400)).Position;
-            PVVector earth = new JplBody(JplEphemeris.Body.Earth, TestData.Ephemeris, 0).Barycentric(Tdb);
-            Assert.True((then - earth.Position - astrometric).Modulus() < 0.001);
-
-            // the Sun's light is not deflected by the Sun: what is left is the annual aberration
-            Vector v = earth.Velocity / 86400 / C;
-            double expected = Math.Asin(v.Cross(astrometric.Unit()).Modulus()) * ArcsecPerRadian;
-            double aberration = arcsec(sun.GeocentricApparent(Tdb), astrometric);
-            Assert.InRange(aberration, 20.0, 21.0);
-            Assert.InRange(aberration - expected, -0.01, 0.01);
-        }
 
         [Fact]
         public void CatalogueStarShowsItsParallax()

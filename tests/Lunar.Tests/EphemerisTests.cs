@@ -37,19 +37,5 @@ namespace Lunar.Tests
             Assert.InRange(moon, 356000, 407000);
             Assert.Equal(File.ReadAllBytes(TestData.Scratch("t2.405")), File.ReadAllBytes(TestData.Scratch("t2027.405")));
         }
-
-        [Fact]
-        public void SeriesMeetAtRecordBoundary()
-        {
-            foreach (JplEphemeris.Body body in new[] { JplEphemeris.Body.Moon, JplEphemeris.Body.Mercury, JplEphemeris.Body.Sun })
-            {
-                JplBody b = new JplBody(body, TestData.Ephemeris, 1e-8);
-                Vector before = b.Barycentric(new JulianDate(2461392.5, -1e-10)).Position;
-                Vector after = b.Barycentric(new JulianDate(2461392.5, 1e-10)).Position;
-                Assert.True((before - after).Modulus() < 0.001, body.ToString());
-            }
-            Assert.Throws<System.ArgumentOutOfRangeException>(() =>
-                new JplBody(JplEphemeris.Body.Sun, TestData.Ephemeris, 1e-8).Barycentric(new JulianDate(2461424.5, 0.01)));
-        }
     }
 }

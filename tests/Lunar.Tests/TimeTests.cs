@@ -66,6 +66,8 @@ namespace Lunar.Tests
             Assert.Equal("2026 Dec 14 12:00:00.0000 GAT", gat.ToString());
             Assert.InRange((gat.GreenwichApparentTime() - new JulianDate(2026, 12, 14, 12.0)).ToSeconds(), -1e-4, 1e-4);
             Assert.InRange(gat.DeltaT().ToSeconds(), 65, 77);
+            // GAT - UT1 = +5m 21.6s, from ERFA's sidereal time and the Sun's apparent place on DE405
+            Assert.InRange((gat.UT1 - new JulianDate(2026, 12, 14, 11, 54, 38.4)).ToSeconds(), -0.2, 0.2);
             string[] hms = new TimeFields(gat.UT1, 36000).ToString().Substring(12).Split(':');
             ObsTime ut1 = type(dialog(-70), "ut1Button", 2026, 12, 14, int.Parse(hms[0]), int.Parse(hms[1]), hms[2]);
             Assert.InRange((ut1.GreenwichApparentTime() - new JulianDate(2026, 12, 14, 12.0)).ToSeconds(), -0.05, 0.05);
