@@ -127,8 +127,7 @@ namespace HirosePS.SofaJpl
         public JplEphemeris(string path)
         {
             _path = path;
-            using (BinaryReader r = new BinaryReader(File.OpenRead(path)))
-                _header = Header.Read(r);
+            _header = readHeader(path);
             _coefficients = _header.Coefficients;
         }
 
