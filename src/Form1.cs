@@ -382,14 +382,14 @@ Lunar
 				humidity = atmosphere.Humidity;
 				// A relative humidity of 0 would make Math.Log return negative infinity, so 1% is
 				// used for the dew-point calculation only.
-				if (humidity == 0) humidity = 1;	// ln(0) is not allowed
+				float logHumidity = humidity == 0 ? 1 : humidity;	// ln(0) is not allowed
 
 				const float b = 17.67f;	// Bolton 1980
 				const float d = 243.5f;	// Bolton 1980
 
 				// This is the Magnus-type dew-point inversion with coefficients b and d. At 100%
 				// humidity the log term vanishes and the dew point equals the station temperature.
-				float g = (float) Math.Log(humidity/100) + ((b*stationTemp)/(d+stationTemp));
+				float g = (float) Math.Log(logHumidity/100) + ((b*stationTemp)/(d+stationTemp));
 				dewPointTemp = ((d*g)/(b-g));
 			}
 			else

@@ -277,6 +277,7 @@ namespace Lunar
                 do { } while (reader.ReadToNextSibling("TD"));
                 reader.ReadToNextSibling("TR");
             } while (reader.IsStartElement("TR"));
+            reader.Close();
         }
 
         private void readStarCat()
@@ -317,6 +318,7 @@ namespace Lunar
                 reader.ReadToNextSibling("TR");
 
             } while (reader.IsStartElement("TR"));
+            reader.Close();
         }
 
         private void goToVotableRow1(XmlReader reader)
@@ -370,9 +372,8 @@ namespace Lunar
                     MessageBox.Show("No star is selected.", "Error");
                     return;
                 }
-                // The name comes from the search text box and not from the selected list item, so
-                // the two can differ.
-                _bodyName = starNameBox.Text;
+                // The name is the designation of the selected list item, not the search text.
+                _bodyName = ((starNamesElement)starListBox.SelectedItem).Designation;
                 _isPlanet = false;
                 _isMoon = false;
                 _ok = true;
@@ -495,9 +496,10 @@ namespace Lunar
         public void Save(UserSettings settings)
         {
             // If no file was ever chosen, FileName is empty and the stored directory and name come
-            // out empty too.
+            // out empty too. A name restored from the settings has no directory of its own, so it
+            // is taken with the restored InitialDirectory.
             settings.JplEphDir = _ephFileDialog.FileName == String.Empty ? String.Empty :
-                Path.GetDirectoryName(_ephFileDialog.FileName);
+                Path.GetDirectoryName(Path.Combine(_ephFileDialog.InitialDirectory, _ephFileDialog.FileName));
             settings.JplEphName = Path.GetFileName(_ephFileDialog.FileName);
         }
 

@@ -340,7 +340,7 @@ namespace Lunar
             _topocentricLDNudgedEast = moonTopAppE.SeparationAngle(targetTopAppE);
 
             if (_moonIsMoon)
-                lunarRate(time.TT, target, _obsPV, accuracy, out _topocentricLDRate, out _topocentricLDRatePercent);
+                lunarRate(time.TDB, target, _obsPV, accuracy, out _topocentricLDRate, out _topocentricLDRatePercent);
         }
 
         /// <summary>

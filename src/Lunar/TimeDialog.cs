@@ -227,12 +227,14 @@ namespace Lunar
 			jButton.Checked = _jButton;
 			jBox.Text = _jBox;
 
-			utcButton.Checked = _utcButton;
-			ut1Button.Checked = _ut1Button;
-			ttButton.Checked = _ttButton;
-			gatButton.Checked = _gatButton;
-			latButton.Checked = _latButton;
-			lmtButton.Checked = _lmtButton;
+			// Checking the saved scale unchecks the others; unchecking the current one first would
+			// leave none checked, which timeScaleButton_CheckedChanged refuses.
+			if (_utcButton) utcButton.Checked = true;
+			if (_ut1Button) ut1Button.Checked = true;
+			if (_ttButton) ttButton.Checked = true;
+			if (_gatButton) gatButton.Checked = true;
+			if (_latButton) latButton.Checked = true;
+			if (_lmtButton) lmtButton.Checked = true;
 
 			deltaUTBox.Text = _deltaUTBox;
 			deltaTBox.Text = _deltaTBox;
@@ -562,8 +564,7 @@ namespace Lunar
 			else
 			{
 				// This is reached only if a new time scale button is wired to this handler without
-				// a branch here. It also runs while one button is unchecked before the next is
-				// checked.
+				// a branch here.
 				throw new Exception("Selected time scale button not implemented.");
 			}
 		}
@@ -596,15 +597,17 @@ namespace Lunar
 		private void okButton_Click(object sender, System.EventArgs e)
 		{
 			// The saved state is refreshed here, so a later Cancel goes back to these values and
-			// not to the ones from when the dialog was built. Parsing comes after the save, so
-			// text that won't parse throws after _ok has already been set.
+			// not to the ones from when the dialog was built. Parsing comes before the save, so
+			// text that won't parse throws with _ok and the saved state unchanged.
+			double poleX = double.Parse(this.poleXBox.Text);
+			double poleY = double.Parse(this.poleYBox.Text);
 			_ok = true;
 			saveControls();
 
 			// Get polar motion.
 
-			this._poleX = Angle.DegreesToRadians(double.Parse(this._poleXBox) / _secPerDeg);
-			this._poleY = Angle.DegreesToRadians(double.Parse(this._poleYBox) / _secPerDeg);
+			this._poleX = Angle.DegreesToRadians(poleX / _secPerDeg);
+			this._poleY = Angle.DegreesToRadians(poleY / _secPerDeg);
 
 			DialogResult = DialogResult.OK;
 		}
@@ -638,10 +641,12 @@ namespace Lunar
 		public void Save(UserSettings settings)
 		{
 			// An empty FileName means no table was ever picked. The starting folder is saved then,
-			// so the next session opens in the same place.
+			// so the next session opens in the same place. A name restored from the settings has
+			// no directory of its own, so it is taken with the restored InitialDirectory.
 			if (this._utcFileDialog.FileName != String.Empty)
 			{
-				settings.UtcFileDir = Path.GetDirectoryName(this._utcFileDialog.FileName);
+				settings.UtcFileDir = Path.GetDirectoryName(
+					Path.Combine(this._utcFileDialog.InitialDirectory, this._utcFileDialog.FileName));
 				settings.UtcFileName = Path.GetFileName(this._utcFileDialog.FileName);
 			}
 			else

@@ -250,10 +250,6 @@ namespace Lunar
         private void OkButton_Click(object sender, EventArgs e)
         {
 
-            // The state is saved before parsing, so the entries stay current even if a parse below
-            // throws, and Cancel restores them.
-            saveControlState(); // for restore if Cancel
-
             // Process the location:
 
             int ld = latDegBox.Text.Length;
@@ -383,6 +379,10 @@ namespace Lunar
             _xi = Angle.DegreesToRadians(double.Parse(xiBox.Text) / 3600.0);
             _eta = Angle.DegreesToRadians(double.Parse(etaBox.Text) / 3600.0);
 
+            // The state is saved once every entry has parsed, so a parse failure above leaves the
+            // last accepted entries for Cancel and Save.
+            saveControlState(); // for restore if Cancel
+
             // signal completion
             _ok = true;
             // OK and the public values are meaningful only after this point. Any parse failure
@@ -393,8 +393,10 @@ namespace Lunar
         private void cancelButton_Click(object sender, EventArgs e)
         {
             // restoreControlState puts back the entries from the last OK, or the constructor
-            // defaults. The computed public values are left unchanged.
+            // defaults. After an OK, the entries are read again, so the public values that a
+            // refused OK set in part are those of the last OK once more.
             restoreControlState();
+            if (_ok) OkButton_Click(sender, e);
             DialogResult = DialogResult.Cancel;
         }
 
@@ -708,7 +710,7 @@ namespace Lunar
             metersButton.UseVisualStyleBackColor = true;
 
             // OkButton
-            OkButton.DialogResult = DialogResult.OK;
+            OkButton.DialogResult = DialogResult.None;
             OkButton.Location = new Point(320, 282);
             OkButton.Name = "OkButton";
             OkButton.Size = new Size(75, 23);

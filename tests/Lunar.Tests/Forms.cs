@@ -27,7 +27,8 @@ namespace Lunar.Tests
         {
             try
             {
-                owner.GetType().GetMethod(handler, Any).Invoke(owner, new object[] { owner, EventArgs.Empty });
+                MethodInfo method = owner.GetType().GetMethod(handler, Any);
+                method.Invoke(owner, method.GetParameters().Length == 1 ? new object[] { EventArgs.Empty } : new object[] { owner, EventArgs.Empty });
             }
             catch (TargetInvocationException e)
             {

@@ -33,10 +33,23 @@ namespace Lunar.Tests
                 Forms.Set(place, "westCheck", "Checked", true);
                 Forms.Set(place, "heightBox", "Text", "12");
                 Forms.Click(place, "OkButton_Click");
+                // a temperature that won't parse is refused: the dialog stays open, Cancel and
+                // Save keep the last OK
+                place.DialogResult = DialogResult.None;     // as ShowDialog opens it again
+                Forms.Set(place, "latDegBox", "Text", "41");
+                Forms.Set(place, "stdTempCheck", "Checked", false);
+                Forms.Set(place, "tempBox", "Text", "warm");
+                Button ok = Forms.Field<Button>(place, "OkButton");
+                Assert.Throws<FormatException>(() => Forms.Click(ok, "OnClick"));
+                Assert.Equal(DialogResult.None, place.DialogResult);
+                Forms.Click(place, "cancelButton_Click");
+                Assert.Equal(40.5, place.Topocenter.Lat * 180 / Math.PI, 9);
+                Forms.Field<OpenFileDialog>(Forms.Field<BodySelectForm>(main, "_bodySelectDialog1"), "_ephFileDialog").FileName = TestData.Scratch("ab.405");
+                Forms.Field<OpenFileDialog>(Forms.Field<TimeDialog>(main, "_timeDialog"), "_utcFileDialog").FileName = Path.Combine(TestData.Folder, "tai-utc.dat");
                 close(main);
                 Assert.True(File.Exists(path));
 
-                // a second restart, without OK in between, keeps the place too
+                // a second restart, without OK or a file chosen in between, keeps the place and folders too
                 for (int start = 0; start < 2; start++)
                 {
                     main = new Form1();
@@ -46,6 +59,10 @@ namespace Lunar.Tests
                     Assert.Equal("15", Forms.Field<TextBox>(place, "lonSecBox").Text);
                     Assert.True(Forms.Field<CheckBox>(place, "westCheck").Checked);
                     Assert.Equal("12", Forms.Field<TextBox>(place, "heightBox").Text);
+                    OpenFileDialog ephemeris = Forms.Field<OpenFileDialog>(Forms.Field<BodySelectForm>(main, "_bodySelectDialog1"), "_ephFileDialog");
+                    Assert.Equal(Path.GetDirectoryName(TestData.Scratch("ab.405")), ephemeris.InitialDirectory);
+                    OpenFileDialog leapSeconds = Forms.Field<OpenFileDialog>(Forms.Field<TimeDialog>(main, "_timeDialog"), "_utcFileDialog");
+                    Assert.Equal(TestData.Folder, leapSeconds.InitialDirectory);
                     close(main);
                 }
             }

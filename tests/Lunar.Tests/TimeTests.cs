@@ -80,6 +80,25 @@ namespace Lunar.Tests
         }
 
         [Fact]
+        public void RefusedOkAndCancelKeepTheLastOk()
+        {
+            TimeDialog d = dialog(0);
+            Forms.Set(d, "ttButton", "Checked", true);
+            Forms.Click(d, "okButton_Click");
+            Forms.Set(d, "ut1Button", "Checked", true);
+            Forms.Click(d, "cancButton_Click");
+            Assert.True(Forms.Field<RadioButton>(d, "ttButton").Checked);
+
+            // polar motion that won't parse is refused: not OK, and Cancel goes back
+            d = dialog(0);
+            Forms.Set(d, "poleXBox", "Text", "x");
+            Assert.Throws<FormatException>(() => Forms.Click(d, "okButton_Click"));
+            Assert.False(d.OK);
+            Forms.Click(d, "cancButton_Click");
+            Assert.Equal("0.0", Forms.Field<TextBox>(d, "poleXBox").Text);
+        }
+
+        [Fact]
         public void JulianCalendarAndEpochs()
         {
             TimeDialog d = dialog(0);
