@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
+using HirosePS.SofaJpl;
 using Xunit;
 
 namespace Lunar.Tests
@@ -43,13 +44,14 @@ namespace Lunar.Tests
                 Assert.Throws<FormatException>(() => Forms.Click(ok, "OnClick"));
                 Assert.Equal(DialogResult.None, place.DialogResult);
                 Forms.Click(place, "cancelButton_Click");
-                Assert.Equal(40.5, place.Topocenter.Lat * 180 / Math.PI, 9);
+                Assert.Equal(40.5, Angle.RadiansToDegrees(place.Topocenter.Lat), 9);
                 Forms.Field<OpenFileDialog>(Forms.Field<BodySelectForm>(main, "_bodySelectDialog1"), "_ephFileDialog").FileName = TestData.Scratch("ab.405");
                 Forms.Field<OpenFileDialog>(Forms.Field<TimeDialog>(main, "_timeDialog"), "_utcFileDialog").FileName = Path.Combine(TestData.Folder, "tai-utc.dat");
                 close(main);
                 Assert.True(File.Exists(path));
 
-                // a second restart, without OK or a file chosen in between, keeps the place and folders too
+                // a second restart, without OK or a file chosen in between, keeps the place and
+                // the folders too
                 for (int start = 0; start < 2; start++)
                 {
                     main = new Form1();
