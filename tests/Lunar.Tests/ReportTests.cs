@@ -33,11 +33,7 @@ namespace Lunar.Tests
             Forms.Click(place, "OkButton_Click");
             TimeDialog time = Forms.Field<TimeDialog>(main, "_timeDialog");
             time.ReceiveTopocenter(place.Topocenter);
-            string[] boxes = { "yearBox", "monthBox", "dayBox", "hourBox", "minuteBox", "secondBox" };
-            object[] values = { 2026, 12, 10, 20, minutes, 0 };
-            for (int i = 0; i < boxes.Length; i++)
-                Forms.Set(time, boxes[i], "Text", values[i].ToString());
-            Forms.Click(time, "okButton_Click");
+            TimeTests.type(time, "ut1Button", 2026, 12, 10, 20, minutes, "0");
             ComboBox unitsBox = Forms.Field<ComboBox>(main, "unitsComboBox");
             unitsBox.SelectedIndex = unitsBox.FindStringExact(units);
             Forms.Set(main, "precisionBox", "Text", precision);

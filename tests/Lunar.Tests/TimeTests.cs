@@ -20,7 +20,7 @@ namespace Lunar.Tests
         }
 
         /// <summary>Types a calendar date and time in a scale and OKs the dialog.</summary>
-        private static ObsTime type(TimeDialog dialog, string scale, int year, int month, int day, int hour, int minute, string second)
+        internal static ObsTime type(TimeDialog dialog, string scale, int year, int month, int day, int hour, int minute, string second)
         {
             string[] boxes = { "yearBox", "monthBox", "dayBox", "hourBox", "minuteBox", "secondBox" };
             object[] values = { year, month, day, hour, minute, second };
