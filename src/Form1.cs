@@ -1075,11 +1075,11 @@ Lunar
 			//
 			// note central apparent place adjustments
 
-			if (predicted.EclipsetMode || predicted.MoonCenterOfLight || predicted.TargetCenterOfLight)
+			if (predicted.EclipseMode || predicted.MoonCenterOfLight || predicted.TargetCenterOfLight)
 			{
 				sb.AppendLine("\n\nAPPARENT PLACE ADJUSTMENTS");
 				
-				if (predicted.EclipsetMode)
+				if (predicted.EclipseMode)
 					sb.AppendFormat("{0} adjusted to center of figure\n", predicted.Moon.Name);
 
 				if (predicted.MoonCenterOfLight)

@@ -149,13 +149,13 @@ namespace Lunar
             _horizonsMode = horizonsMode;
 
             SolarSystemBody sun = new JplBody(JplEphemeris.Body.Sun, jplEphemeris, accuracy);
-            RMatrix crsToCrs = RMatrix.Precess06(time.TT);
+            RMatrix crsToMean = RMatrix.Precess06(time.TT);
             double eps0 = RMatrix.MeanObliq06(time.TT);
             double dPsi = 0.0, dEps = 0.0;
             RMatrix.NutationAngles00b(time.TT, ref dPsi, ref dEps);
             // The IAU 2006/2000B matrix is always built. Horizons mode reuses its pole (row 3) as
             // the reference axis.
-            RMatrix nominal = RMatrix.Nutate(eps0, dPsi, dEps) * crsToCrs;
+            RMatrix nominal = RMatrix.Nutate(eps0, dPsi, dEps) * crsToMean;
 
             RMatrix crsNominal;
 
@@ -166,9 +166,9 @@ namespace Lunar
                 // Horizons mode uses IAU 1976 precession from the ICRS through J2000 and 1980 mean
                 // obliquity. Its nutation angles are then fitted so that the resulting pole
                 // matches the 2006/2000B pole.
-                crsToCrs = RMatrix.Precess76(time.TT) * RMatrix.IcrsToJ2000.Transpose(); // = delta P x delta B
-                double pires = RMatrix.MeanObliq80(time.TT);
-                RMatrix crsToEcl = RMatrix.GcrsToEclip(crsToCrs, pires);
+                crsToMean = RMatrix.Precess76(time.TT) * RMatrix.IcrsToJ2000.Transpose(); // = delta P x delta B
+                double eps80 = RMatrix.MeanObliq80(time.TT);
+                RMatrix crsToEcl = RMatrix.GcrsToEclip(crsToMean, eps80);
                 Vector tdbPolarAxis = nominal.Row(3);
                 Vector axisIn80Ecl = crsToEcl * tdbPolarAxis;
                 Spherical axisAnglesInEcl = new Spherical(axisIn80Ecl);
@@ -176,10 +176,10 @@ namespace Lunar
                 // The pole sits at ecliptic longitude 90 deg minus dPsi. Its polar distance is the
                 // true obliquity, so subtracting the mean obliquity gives dEps.
                 _dPsi = Math.PI / 2.0 - axisAnglesInEcl.LonEast;
-                _dEps = axisAnglesInEcl.NPD - pires;
-                _eps = pires;
+                _dEps = axisAnglesInEcl.NPD - eps80;
+                _eps = eps80;
 
-                _crsToEqu = RMatrix.Nutate(_eps, _dPsi, _dEps) * crsToCrs; //output
+                _crsToEqu = RMatrix.Nutate(_eps, _dPsi, _dEps) * crsToMean; //output
                 _gast = Angle.Gast94(time.UT1); //output
                 // Horizons mode works from the equinox with GAST. _crsToCirs and _era stay at
                 // their defaults here.
@@ -245,9 +245,9 @@ namespace Lunar
             _moonGeoAppCrs = moon.GeocentricApparent(time.TDB); //output
             _targetGeoAppCrs = target.GeocentricApparent(time.TDB);
 
-            Vector geoMoonGeo = moon.TopocentricGeometric(time.TDB, _obsPV).Position;
-            Vector geoTargetGeo = target.TopocentricGeometric(time.TDB, _obsPV).Position;
-            Vector geoSunGeo = sun.TopocentricGeometric(time.TDB, _obsPV).Position;
+            Vector topoMoonGeom = moon.TopocentricGeometric(time.TDB, _obsPV).Position;
+            Vector topoTargetGeom = target.TopocentricGeometric(time.TDB, _obsPV).Position;
+            Vector topoSunGeom = sun.TopocentricGeometric(time.TDB, _obsPV).Position;
 
             _moonTopAppCrs = moon.TopocentricApparent(time.TDB, _obsPV);
             Vector moonTopAppN = moon.TopocentricApparent(time.TDB, obsPVN);
@@ -279,18 +279,18 @@ namespace Lunar
                 // the topocentric Sun. The heliocentric body vector is the same for both.
                 _moonGeoAppCrs = centerOfLight(moon, _moonGeoAppCrs, helioMoonPos, sunGeomGeo);
 
-                _moonTopAppCrs = centerOfLight(moon, _moonTopAppCrs, helioMoonPos, geoSunGeo);
-                moonTopAppN = centerOfLight(moon, moonTopAppN, helioMoonPos, geoSunGeo);
-                moonTopAppE = centerOfLight(moon, moonTopAppE, helioMoonPos, geoSunGeo);
+                _moonTopAppCrs = centerOfLight(moon, _moonTopAppCrs, helioMoonPos, topoSunGeom);
+                moonTopAppN = centerOfLight(moon, moonTopAppN, helioMoonPos, topoSunGeom);
+                moonTopAppE = centerOfLight(moon, moonTopAppE, helioMoonPos, topoSunGeom);
             }
 
             if (targetCenterOfLight)
             {
                 _targetGeoAppCrs = centerOfLight(target, _targetGeoAppCrs, helioTargetPos, sunGeomGeo);
 
-                _targetTopAppCrs = centerOfLight(target, _targetTopAppCrs, helioTargetPos, geoSunGeo);
-                targetTopAppN = centerOfLight(target, targetTopAppN, helioTargetPos, geoSunGeo);
-                targetTopAppE = centerOfLight(target, targetTopAppE, helioTargetPos, geoSunGeo);
+                _targetTopAppCrs = centerOfLight(target, _targetTopAppCrs, helioTargetPos, topoSunGeom);
+                targetTopAppN = centerOfLight(target, targetTopAppN, helioTargetPos, topoSunGeom);
+                targetTopAppE = centerOfLight(target, targetTopAppE, helioTargetPos, topoSunGeom);
             }
 
             // Crude but convenient criterion.
@@ -327,13 +327,13 @@ namespace Lunar
 
             // These position angles use geometric rather than apparent vectors, in the horizontal
             // frame, so they are measured from the zenith direction.
-            _moonToSunPA = Angle.NormPlus((_crsToHor * geoMoonGeo).PositionAngle(_crsToHor * geoSunGeo));
-            _targetToSunPA = Angle.NormPlus((_crsToHor * geoTargetGeo).PositionAngle(_crsToHor * geoSunGeo));
+            _moonToSunPA = Angle.NormPlus((_crsToHor * topoMoonGeom).PositionAngle(_crsToHor * topoSunGeom));
+            _targetToSunPA = Angle.NormPlus((_crsToHor * topoTargetGeom).PositionAngle(_crsToHor * topoSunGeom));
 
             // Phase is the angle at the body between the Sun direction and the observer direction,
             // in 0..pi.
-            _moonPhase = Math.Acos(helioMoonPos.Unit().Dot(geoMoonGeo.Unit()));
-            _targetPhase = Math.Acos(helioTargetPos.Unit().Dot(geoTargetGeo.Unit()));
+            _moonPhase = Math.Acos(helioMoonPos.Unit().Dot(topoMoonGeom.Unit()));
+            _targetPhase = Math.Acos(helioTargetPos.Unit().Dot(topoTargetGeom.Unit()));
 
             _topocentricLD = _moonTopAppCrs.SeparationAngle(_targetTopAppCrs);
             _topocentricLDNudgedNorth = moonTopAppN.SeparationAngle(targetTopAppN);
@@ -408,7 +408,7 @@ namespace Lunar
         /// <summary>
         /// Eclipse mode: the Moon's eclipse radius and center of figure are used.
         /// </summary>
-        public bool EclipsetMode { get { return _eclipseMode; } }
+        public bool EclipseMode { get { return _eclipseMode; } }
 
         /// <summary>
         /// JPL Horizons precession and nutation model is used.
