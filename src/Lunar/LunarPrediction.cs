@@ -48,7 +48,7 @@ namespace Lunar
         /// </summary>
         private static double _nudge = Angle.DmsToRad(0.0, 0.1, 0.0); // = 0.1';
 
-        private static readonly double _moonLonCorr = Angle.DmsToRad(0.0, 0.0, 0.5);
+        private static readonly double _moonLonCorr = Angle.DmsToRad(0.0, 0.0, _moonLonCorrArcsec);
         private static readonly double _moonLatCorr = Angle.DmsToRad(0.0, 0.0, _moonLatCorrArcsec);
 
         private static readonly string _pn06_00B = "IAU 2006 precession, 2000B nutation";
@@ -887,8 +887,7 @@ namespace Lunar
             moonVec = _crsToEcl * moonVec;
             Spherical moonV = new Spherical(moonVec);
 
-            // The shift is +0.5 arcsec in longitude and -0.25 arcsec in latitude. The longitude
-            // term uses the literal 0.5, not _moonLonCorrArcsec.
+            // The shift is +0.5 arcsec in longitude and -0.25 arcsec in latitude.
             moonV = new Spherical(moonV.LonEast + _moonLonCorr, moonV.Lat + _moonLatCorr, moonV.Radius);
 
             return (_crsToEcl.Transpose() * new Vector(moonV));
