@@ -453,19 +453,19 @@ Lunar
 			sb.AppendFormat("\n{0}\n", observed.MoonName);
 
 			double bodySD, approxApparentCenter, refraction, apparentCenter;
-			string moonAltLimb;
+			string altLimb;
 			string blanks;
 
 			switch (observed.MoonAltLimb)
 			{
 				case LunarAngles.AltLimb.Lower:
-					moonAltLimb = "lower limb";
+					altLimb = "lower limb";
 					break;
 				case LunarAngles.AltLimb.Center:
-					moonAltLimb = "center";
+					altLimb = "center";
 					break;
 				case LunarAngles.AltLimb.Upper:
-					moonAltLimb = "upper limb";
+					altLimb = "upper limb";
 					break;
 				default:
 					throw new Exception("no such limb");
@@ -498,7 +498,7 @@ Lunar
 				sb.Append(" refraction\n");
 					
 				sb.AppendFormat("{0} apparent {1} altitude\n", 
-					formatElevation(apparentCenter), moonAltLimb);
+					formatElevation(apparentCenter), altLimb);
 					
 				sb.AppendFormat(blanks, formatDip(_dip));
 				sb.Append(" dip\n");
@@ -516,7 +516,7 @@ Lunar
 				sb.Append(" dip\n");
 
 				sb.AppendFormat("{0} apparent {1} altitude\n", 
-					observedAlt, moonAltLimb);
+					observedAlt, altLimb);
 
 				// With an observation, refraction is removed from the observed limb first, and
 				// only then is the semidiameter subtracted to reach the centre.
@@ -554,13 +554,13 @@ Lunar
 			switch (observed.TargetAltLimb)
 			{
 				case LunarAngles.AltLimb.Lower:
-					moonAltLimb = "lower limb";
+					altLimb = "lower limb";
 					break;
 				case LunarAngles.AltLimb.Center:
-					moonAltLimb = "center";
+					altLimb = "center";
 					break;
 				case LunarAngles.AltLimb.Upper:
-					moonAltLimb = "upper limb";
+					altLimb = "upper limb";
 					break;
 				default:
 					throw new Exception("No such limb.");
@@ -586,7 +586,7 @@ Lunar
 				sb.Append(" refraction\n");
 					
 				sb.AppendFormat("{0} apparent {1} altitude\n", 
-					formatElevation(apparentCenter), moonAltLimb);
+					formatElevation(apparentCenter), altLimb);
 					
 				sb.AppendFormat(blanks, formatDip(_dip));
 				sb.Append(" dip\n");
@@ -602,7 +602,7 @@ Lunar
 				apparentCenter = observed.TargetRefAlt;
 			
 				sb.AppendFormat("{0} apparent {1} altitude\n", 
-					formatElevation(apparentCenter), moonAltLimb);
+					formatElevation(apparentCenter), altLimb);
 
 				approxApparentCenter = observed.Atmosphere.Unrefract(apparentCenter);
 				sb.AppendFormat(blanks, 
@@ -1034,12 +1034,11 @@ Lunar
 
 			
             Body moon = _bodySelectDialog1.GetBody();
-			string moonName = _bodySelectDialog1.BodyName;
-			bool moonIsPlanet = _bodySelectDialog1.IsMoon;
+			bool moonIsMoon = _bodySelectDialog1.IsMoon;
 
 			// The eclipse option is enabled or cleared here, before the prediction reads it. An
 			// invalid checked state therefore cannot carry into this run.
-			if (moonIsPlanet)
+			if (moonIsMoon)
 			{
 				solarEclipseCheck.Enabled = true;
 			}
@@ -1052,13 +1051,12 @@ Lunar
             // target
 
 			Body target = _bodySelectDialog2.GetBody();
-			string targetName = _bodySelectDialog2.BodyName;
 
 			//
 			// predict
 
             LunarPrediction predicted = new LunarPrediction(time, _topocenterDialog.Topocenter,
-											moon, moonIsPlanet, target, 
+											moon, moonIsMoon, target, 
 											Program.JplEphemeris, Program.Accuracy, atmosphere,
 											_topocenterDialog.Xi, _topocenterDialog.Eta,
 											_timeDialog.PoleX, _timeDialog.PoleY, solarEclipseCheck.Checked,
