@@ -213,8 +213,8 @@ namespace Lunar
             
             double northMoonDistanceSense;
             double eastMoonDistanceSense;
-            double otherMoonDistanceSense;
-            Duration distanceCorrection;
+            double timeMoonDistanceSense;
+            Duration timeCorrection;
             double northLatitudeCorrection;
             double eastLongitudeCorrection;
 
@@ -230,7 +230,7 @@ namespace Lunar
                     LunarPrediction.Nudge;
 
                 // Sensitivity of the lunar distance to a change of time.
-                otherMoonDistanceSense = _predicted.TopoUnrefLDRate;
+                timeMoonDistanceSense = _predicted.TopoUnrefLDRate;
 
                 // Distance with exactly one altitude gives two equations in three unknowns, so it
                 // is rejected.
@@ -246,8 +246,8 @@ namespace Lunar
                 {
                     // Lunar distance only.
                     // Time is the only variable.
-                    distanceCorrection = new Duration(
-                        lunarDistRes / otherMoonDistanceSense);
+                    timeCorrection = new Duration(
+                        lunarDistRes / timeMoonDistanceSense);
                     northLatitudeCorrection = 0.0;
                     eastLongitudeCorrection = 0.0;
                     // No position corrections.
@@ -263,7 +263,7 @@ namespace Lunar
                             targetAzimuthCosine, targetAzimuthSine, targetTimeSense,
                             targetElRes
                         }, {
-                            northMoonDistanceSense, eastMoonDistanceSense, otherMoonDistanceSense,
+                            northMoonDistanceSense, eastMoonDistanceSense, timeMoonDistanceSense,
                             lunarDistRes
                         } };
 
@@ -271,7 +271,7 @@ namespace Lunar
                     // The solution is read from the diagonal, where solveEquations leaves it.
                     northLatitudeCorrection = equations[0, 0];
                     eastLongitudeCorrection = equations[1, 1];
-                    distanceCorrection = new Duration(equations[2, 2]);
+                    timeCorrection = new Duration(equations[2, 2]);
                 }
             }
             else
@@ -291,7 +291,7 @@ namespace Lunar
                 {
                     // Moon altitude only.
                     // Time is the only variable.
-                    distanceCorrection = new Duration(
+                    timeCorrection = new Duration(
                         moonElRes / moonTimeSense);
                     northLatitudeCorrection = 0.0;
                     eastLongitudeCorrection = 0.0;
@@ -300,7 +300,7 @@ namespace Lunar
                 else
                 {
                     // Target altitude only.
-                    distanceCorrection = new Duration(
+                    timeCorrection = new Duration(
                         targetElRes / targetTimeSense);
                     northLatitudeCorrection = 0.0;
                     eastLongitudeCorrection = 0.0;
@@ -315,7 +315,7 @@ namespace Lunar
                 _observer.Height);
 
             // Send in corrected time.
-            _time = new ObsTime(_time, distanceCorrection, _observer);
+            _time = new ObsTime(_time, timeCorrection, _observer);
 
             // Regenerate the predicted location using the corrected observer position and
             // time estimate.
