@@ -119,7 +119,7 @@ namespace Lunar
         {
             int thetaDegreeLength, thetaMinuteLength, thetaSecondLength;
             double thetaH, thetaM, thetaS,
-            theta, phi, thetaPMRad = 0.0, phiPM = 0.0, parallax = 0.0, rv = 0.0;
+            theta, phi, thetaPM = 0.0, phiPM = 0.0, parallax = 0.0, rv = 0.0;
 
             thetaDegreeLength = thetaHourBox.Text.Length;
             thetaMinuteLength = this.thetaMinBox.Text.Length;
@@ -194,20 +194,20 @@ namespace Lunar
             {
                 throw new Exception("Right ascension proper motion is blank.");
             }
-            thetaPMRad = Double.Parse(this.thetaPMBox.Text);
+            thetaPM = Double.Parse(this.thetaPMBox.Text);
             if (this.msCheck.Checked)
             {
                 // A rate in milliseconds of time per year is scaled by 15 to milliarcseconds per
                 // year, so 2 ms/yr becomes 30 mas/yr. This must run before the cosine step below,
                 // which expects mas/yr.
-                thetaPMRad *= 15.0;
+                thetaPM *= 15.0;
             }
             if (!this.greatCircleCheck.Checked)
             {
                 // When great circle is unchecked, the rate is one of right ascension and is
                 // multiplied by cos(dec) to put it on the great circle. At dec 60° this halves
                 // it, so 20 becomes 10. This needs phi, so declination must be parsed first.
-                thetaPMRad *= Math.Cos(phi * Math.PI / 180.0);
+                thetaPM *= Math.Cos(phi * Math.PI / 180.0);
 
             }
 
@@ -234,8 +234,8 @@ namespace Lunar
             // FormatException from Double.Parse here.
             return new Star(
               JulianDate.FromJulianEpoch(Double.Parse(epochTextBox.Text)),
-              theta, phi, parallax, thetaPMRad, phiPM, rv,
-              (Ephemeris)Program.JplEphemeris,
+              theta, phi, parallax, thetaPM, phiPM, rv,
+              Program.JplEphemeris,
               this.nameBox.Text);
         }
 
