@@ -358,8 +358,8 @@ namespace Lunar
                 _jplPlanet item = (_jplPlanet)planetComboBox.SelectedItem;
                 _bodyName = item.Name; 
                 // The Moon counts as a planet here, and _isMoon is set on its own.
-                _isPlanet = (((_jplPlanet)planetComboBox.SelectedItem).ToString() != "Sun");
-                _isMoon = (((_jplPlanet)planetComboBox.SelectedItem).ToString() == "Moon");
+                _isPlanet = (item.Name != "Sun");
+                _isMoon = (item.Name == "Moon");
                 _ok = true;
                 this.DialogResult = DialogResult.OK;
                 return;

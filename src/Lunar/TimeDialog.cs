@@ -114,7 +114,7 @@ namespace Lunar
 			secondBox.Text = time0.Second.ToString();
 			
 			JulianDate time0jd = new JulianDate(time0.Year, time0.Month, time0.Day, 
-				time0.Hour, time0.Minute, (double)time0.Second);
+				time0.Hour, time0.Minute, time0.Second);
 			jdBox.Text = String.Format("{0:f6}", time0jd.ToDouble());
 			this.jdBox.Enabled = false;
 

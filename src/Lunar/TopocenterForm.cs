@@ -311,7 +311,7 @@ namespace Lunar
                 // Standard temperature follows from the station height, so the height must already
                 // be converted to meters above.
                 Atmosphere air = new Atmosphere((float)_hae);
-                tc = (float)air.StationTemperature;
+                tc = air.StationTemperature;
 
                 // Display on the GUI.
 
@@ -338,7 +338,7 @@ namespace Lunar
                 // the altimeter-setting label. The station height is applied only when the final
                 // Atmosphere is built.
                 Atmosphere air = new Atmosphere(0f); // sea level
-                mb = (float)air.StationPressure;
+                mb = air.StationPressure;
 
                 // Display on the GUI.
 
