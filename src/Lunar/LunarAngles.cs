@@ -26,9 +26,6 @@ namespace Lunar
             /// </summary>
             Far }
             
-        /// <summary>
-        /// This semicolon after the enum is an empty member declaration and has no effect.
-        /// </summary>
         ;
         /// <summary>
         /// Limb of the moon or the target used when taking altitude observation.
